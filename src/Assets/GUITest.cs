@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class GUITest : MonoBehaviour
+{
+    public Texture EN, ES, FR;
+
+    // Use this for initialization
+    void Start ()
+    {
+
+    }
+
+    void OnGUI ()
+    {
+
+    }
+}
