@@ -70,7 +70,7 @@ public class Host
         foreach (var o in Engine.scene)
         {
             var t = o.transform;
-            sb.Append(o.activeSelf ? '+' : '-').Append(t.position).Append(t.rotation.z).Append(t.rotation.w).Append(t.localScale);
+            sb.Append(o.activeSelf ? '+' : '-').Append(t.position.x).Append(t.position.y).Append(t.position.z).Append(t.rotation.z).Append(t.rotation.w).Append(t.localScale.x);
             var r = o.GetComponent<SpriteRenderer>();
             if (r != null) sb.Append(r.enabled).Append(r.material.color.a);
             var g = o.GetComponent<GUIText>();

@@ -227,6 +227,7 @@ public class GameScreenController : MonoBehaviour
         }
 
 
+        oyunSayisiSayac = 1;
        start1();
     }
     public void oyunaBaslat(int tipNo,int ihaleKimde)
@@ -271,7 +272,6 @@ public class GameScreenController : MonoBehaviour
     
     void oyunuSifirlama()
     {
-        oyunSayisiSayac = 1;
         p1Puan = 0;
         p2Puan = 0;
         p3Puan = 0;
@@ -283,6 +283,7 @@ public class GameScreenController : MonoBehaviour
         foreach (GameObject k in kartlar)
         {
             k.SetActive(false);  
+            k.GetComponent<SpriteRenderer>().enabled = true;
         }
         OyuncuKagitBelirle();
                                
@@ -341,6 +342,7 @@ public class GameScreenController : MonoBehaviour
         dagitKartSayac = 0;
         yerdekileriUsteCikar = false;
         GommeBitti = false;
+        gommeListe.Clear();
       
         list1KartList.Sort();
         list2KartList.Sort();
@@ -561,6 +563,7 @@ public class GameScreenController : MonoBehaviour
                     Reklam.reklamShow();
                     oyunBitis = true;
                     gameGUI.oyuncuPuanHesaplama();
+                    kartlariYenile = false;
                 }
                 else
                 {
@@ -953,10 +956,9 @@ public class GameScreenController : MonoBehaviour
                 List<int> ssa = new List<int>();
                 for (int k = 0; k < 16; k++)
                 {
-                    int sayi = int.Parse(kartlar[(int)tempList[k]].name.Substring(1, kartlar[(int)tempList[k]].name.Length - 1));
-                    ssa.Add(sayi);
+                    ssa.Add((int)tempList[k]);
                 }
-                ssa.Sort();
+                ssa = ssa.OrderBy(T => int.Parse(kartlar[T].name.Substring(1))).ToList();
                 int h = 0;
                 for (int k = 0; k < 16; k++) {
                     for (int i = 0; i < 4; i++) {
@@ -977,6 +979,11 @@ public class GameScreenController : MonoBehaviour
                             }
                         }
                     }
+                }
+                for (int k = 48; k < 52; k++)
+                {
+                    kartlar[dizi[k]].SetActive(true);
+                    kartlar[dizi[k]].GetComponent<SpriteRenderer>().enabled = false;
                 }
             }
             else

@@ -272,7 +272,7 @@ public class player1Control : MonoBehaviour {
 					}
 				}
 			}
-			else if(kartAdi.Substring(0,1)==gameScreenController.secilenKozTipi && gameScreenController.p1Puan==0){
+			else if(kartAdi.Substring(0,1)==gameScreenController.secilenKozTipi && (gameScreenController.oyunSirasiKimde==2 ? gameScreenController.p3Puan : gameScreenController.p1Puan)==0){
 				kartSecilemezAnim(kartAdi);
 				return;
 			}

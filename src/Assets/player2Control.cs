@@ -150,7 +150,7 @@ public class player2Control : MonoBehaviour
                         }
                     }
                 } else {
-                    int s2 = 100;
+                    int s2 = 1000;
                     for (int i = 0; i < pOList.Count; i++) {
                         eldekiKartTipiNumara (i);
                         if (s2 > int.Parse (eldekiKartNumarasi)) {
@@ -275,7 +275,7 @@ public class player2Control : MonoBehaviour
 
     void enDusukKozuAt ()
     {
-        int s2 = 100;
+        int s2 = 1000;
         int elNo = 0;
         for (int i = 0; i < pOList.Count; i++) {
             string eldekiTip = gameScreenController.kartlar [(int)pOList [i]].name.Substring (0, 1);
@@ -296,7 +296,7 @@ public class player2Control : MonoBehaviour
         if (buyukAt == 1)
             s = (int)Random.Range (0, 2);
 
-        int s2 = 100;
+        int s2 = 1000;
         int elNo = 0;
         int vb = 0;
         for (int i = 0; i < pOList.Count; i++) {

@@ -73,10 +73,14 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Log(key, e.InnerException); }
         }
 
+        // Like Unity's console with Collapse on: the same error again in a row is counted, not printed.
+        static string lastError;
         static void Log(string where, Exception e)
         {
             errorCount++;
-            Console.Error.WriteLine(where + ": " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim());
+            string text = where + ": " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim();
+            if (text != lastError) Console.Error.WriteLine(text);
+            lastError = text;
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)

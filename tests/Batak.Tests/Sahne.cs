@@ -61,13 +61,26 @@ public class Sahne
         return null;
     }
 
+    // Picks the hand's first four cards and buries them.
+    public void Gom()
+    {
+        foreach (string ad in gsc.p1eldekiList.Take(4).Select(KartAdi).ToList()) Do("tap " + ad);
+        Click(Bul<GameGUI>().lm.GetWord("kartlariGom"));
+    }
+
     // Bids Pass (or the bid given) and plays the player's cards until the game ends or the cap is hit.
     public void OyunuBitir(int ihale = 0, int tur = 400)
     {
-        for (int i = 0; i < tur && !gsc.oyunBitis; i++)
+        string once = "";
+        for (int i = 0, ayni = 0; i < tur && !gsc.oyunBitis && ayni < 5; i++)
         {
+            string simdi = gsc.p1Toplama.Count + " " + gsc.p1eldekiList.Count + " " + gsc.p2eldekiList.Count + " " + gsc.yerdekiListKartList.Count + " " + gsc.gommeListe.Count;
+            ayni = simdi == once ? ayni + 1 : 0;
+            once = simdi;
             if (ihaleGUI.ihaleSayisiScreenBool) Click(ihale == 0 ? Bul<GameGUI>().lm.GetWord("pas") : "" + ihale);
             else if (ihaleGUI.ihaleKozTipiScreenBool) Do("click " + Index("", "KaroSkin"));
+            else if (gsc.kartGommeBool && gsc.ihaleKazananSira == 0 && (int)gsc.oyunTipi == 2) Gom();
+            else if (gsc.p1Aktif && (int)gsc.oyunTipi == 2 && !gsc.GommeBitti && gsc.ihaleKazananSira == 0) host.Settle();
             else if (gsc.p1Aktif) Oyna(gsc.oyunSirasiKimde == 2 ? gsc.p3eldekiList : gsc.p1eldekiList);
             else host.Settle();
         }
