@@ -267,6 +267,7 @@ public class GameScreenController : MonoBehaviour
         oyunBitis = false;
         oyunuSifirlama();
         ihaleGUI.ihaleSayisiScreenBool = true;
+        ihaleGUI.ihaleKozTipiScreenBool = false;
     }
 
     

@@ -283,6 +283,7 @@ public class GameGUI : MonoBehaviour
     public void oyuncuPuanHesaplama()
     {
         count = gameScreenController.p1Toplama.Count;
+        enYuksekPuan = int.MinValue;
         textHeight = count + 1;
         if (gameScreenController.oyunTipi == OyunTipi.eslerOyun || gameScreenController.oyunTipi == OyunTipi.eslerOyun2)
         {
