@@ -49,6 +49,22 @@ public class Sahne
     public string Ekran { get { return host.Screen(); } }
     public string KartAdi(float kart) { return gsc.kartlar[(int)kart].name; }
 
+    public int Kart(string ad) { return gsc.kartlar.FindIndex(k => k.name == ad); }
+
+    // Puts the named cards in a hand and on the table (the led card first), with the trump and whose turn it is.
+    public void Durum(System.Collections.Generic.List<float> el, string[] eldekiler, string[] yerdekiler, string koz, int basi, int sira)
+    {
+        var g = gsc;
+        el.Clear();
+        g.yerdekiListKartList.Clear();
+        foreach (string ad in eldekiler) { el.Add(Kart(ad)); PlayerPrefs.SetFloat(ad, 0); }
+        foreach (string ad in yerdekiler) g.yerdekiListKartList.Add(Kart(ad));
+        foreach (string ad in eldekiler.Concat(yerdekiler)) g.kartlar[Kart(ad)].SetActive(true);
+        g.secilenKozTipi = koz;
+        g.oyunSiraBasi = basi;
+        g.oyunSirasiKimde = sira;
+    }
+
     // Taps the hand's cards in order until one is taken; the name of the card played.
     public string Oyna(System.Collections.Generic.List<float> el)
     {
