@@ -54,6 +54,7 @@ public static class Scenes
             {
                 var kart = new GameObject(suit + value);
                 kart.tag = "Kart";
+                kart.transform.position = new Vector3(-10, 0, 0);    // the deck waits off the screen on the left, where player 4 sits
                 kart.AddComponent<SpriteRenderer>();
                 kart.AddComponent<kartDokun>().gameScreenController = game;
             }
