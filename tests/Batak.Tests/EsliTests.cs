@@ -16,8 +16,7 @@ public class EsliTests
         var s = Sahne.Oyun(3);
         var g = s.gsc;
         Assert.Equal(new[] { "7", "8", "9", "10", "11", "12", "13", "14", "15", "Pass" }, GUI.lastPass.Where(c => c.skin == "ihaleScreenSkin").Select(c => c.text));
-        s.Click("15");
-        s.Do("click " + s.Index("", "KaroSkin"));
+        s.IhaleKazan("15");
         Assert.True(Acik(g, g.p3eldekiList));
         Assert.False(Acik(g, g.p4eldekiList));
         Assert.All(g.p3eldekiList, k => Assert.True(g.kartlar[(int)k].transform.position.y > 3));
@@ -37,11 +36,9 @@ public class EsliTests
     [Fact]
     public void OyuncuEsininKartlariniDaOynar()
     {
-        var s = Sahne.Oyun(4);
+        var s = Sahne.Oyun(4).IhaleKazan("15");
         var g = s.gsc;
-        s.Click("15");
-        s.Do("click " + s.Index("", "KaroSkin"));
-        Assert.True(Acik(g, g.p3eldekiList));
+                Assert.True(Acik(g, g.p3eldekiList));
         while (g.oyunSirasiKimde != 2) s.Oyna(g.p1eldekiList);
         Assert.True(g.p1Aktif);
         Assert.NotNull(s.Oyna(g.p3eldekiList));
@@ -52,11 +49,9 @@ public class EsliTests
     [Fact]
     public void EsinElindeKozIleAcmaKuraliEsinLevelerineBakar()
     {
-        var s = Sahne.Oyun(4);
+        var s = Sahne.Oyun(4).IhaleKazan("15");
         var g = s.gsc;
-        s.Click("15");
-        s.Do("click " + s.Index("", "KaroSkin"));
-        var p1 = s.Bul<player1Control>();
+                var p1 = s.Bul<player1Control>();
         s.Durum(g.p3eldekiList, new[] { "a2", "a5" }, new string[0], "a", 2, 2);
         g.p1Aktif = true;
         g.p1Puan = 1;

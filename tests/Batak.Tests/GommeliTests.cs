@@ -17,8 +17,7 @@ public class GommeliTests
         Assert.DoesNotContain(GUI.lastPass, c => c.text.StartsWith("Player 4"));
         for (int el = 0; el < 2; el++)
         {
-            s.Click("15");
-            s.Do("click " + s.Index("", "KaroSkin"));
+            s.IhaleKazan("15");
             Assert.Contains(GUI.lastPass, c => c.text == "Choose the Cards");
             var ilk = g.kartlar[(int)g.p1eldekiList[0]];
             float y = ilk.transform.position.y;

@@ -53,10 +53,8 @@ public class OyunTests
     [Fact]
     public void KuralDisiKartReddedilirUygunKartAtilir()
     {
-        var s = Sahne.Oyun(0);
-        s.Click("13");
-        s.Do("click " + s.Index("", "KaroSkin"));
-        var g = s.gsc;
+        var s = Sahne.Oyun(0).IhaleKazan("13");
+                var g = s.gsc;
         var p1 = s.Bul<player1Control>();
 
         void Reddedilir(string ad)
@@ -115,10 +113,8 @@ public class OyunTests
     [Fact]
     public void BilgisayarYalnizResimliKartlaRengeUyar()
     {
-        var s = Sahne.Oyun(0);
-        s.Click("13");
-        s.Do("click " + s.Index("", "KaroSkin"));
-        var g = s.gsc;
+        var s = Sahne.Oyun(0).IhaleKazan("13");
+                var g = s.gsc;
         s.Durum(g.p2eldekiList, new[] { "b2", "a912", "a910" }, new[] { "a913" }, "d", 0, 1);
         g.p1eldekiList.Remove(s.Kart("a913"));
         g.p1Aktif = false;

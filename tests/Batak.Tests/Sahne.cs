@@ -32,6 +32,14 @@ public class Sahne
         return s;
     }
 
+    // Wins the bid with the number given and picks the first suit (KaroSkin, "a") as trump.
+    public Sahne IhaleKazan(string ihale)
+    {
+        Click(ihale);
+        Do("click " + Index("", "KaroSkin"));
+        return this;
+    }
+
     public GameScreenController gsc { get { return GameObject.FindGameObjectWithTag("GameController").GetComponent<GameScreenController>(); } }
     public T Bul<T>() where T : class { return GameObject.FindGameObjectWithTag("GameController").GetComponent<T>(); }
 
