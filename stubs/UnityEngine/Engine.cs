@@ -13,7 +13,7 @@ namespace UnityEngine
         public static List<GameObject> scene = new List<GameObject>();
         public static string sceneName;
         public static Action<string> buildScene;    // set by the host: builds the named scene's objects
-        public static int frameCount, errorCount;
+        public static int errorCount;
         internal static string pendingScene;
         internal static AsyncOperation pendingLoad;
         static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
@@ -43,7 +43,6 @@ namespace UnityEngine
             foreach (var b in Behaviours())
                 if (b.gameObject.activeSelf) Call(b, "OnGUI");
             GUI.EndPass();
-            frameCount++;
             if (pendingScene != null)
             {
                 string name = pendingScene;
