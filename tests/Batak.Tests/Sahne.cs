@@ -54,7 +54,6 @@ public class Sahne
 
     public void Click(string text, string skin = null) { Do("click " + Index(text, skin)); }
 
-    public string Ekran { get { return host.Screen(); } }
     public string KartAdi(float kart) { return gsc.kartlar[(int)kart].name; }
 
     public int Kart(string ad) { return gsc.kartlar.FindIndex(k => k.name == ad); }
@@ -78,9 +77,8 @@ public class Sahne
     {
         foreach (string ad in el.Select(KartAdi).ToList())
         {
-            int once = el.Count;
             Do("tap " + ad);
-            if (el.Count < once || !el.Select(KartAdi).Contains(ad)) return ad;
+            if (!el.Select(KartAdi).Contains(ad)) return ad;
         }
         return null;
     }
