@@ -49,7 +49,7 @@ public class Host
     }
 
     // Runs frames until two frames in a row change nothing, or the cap.
-    public int Settle()
+    public void Settle()
     {
         string before = State();
         int quiet = 0, frames = 0;
@@ -61,7 +61,6 @@ public class Host
             quiet = now == before ? quiet + 1 : 0;
             before = now;
         }
-        return frames;
     }
 
     static string State()
