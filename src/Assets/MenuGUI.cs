@@ -68,6 +68,7 @@ public class MenuGUI : MonoBehaviour
 
         oyunBitimValue = PlayerPrefs.GetFloat ("oyunSayisi");
         sesSeviyeValue = PlayerPrefs.GetFloat ("sesSeviye");
+        AudioListener.volume = (float)sesSeviyeValue / 100f;
         oyunHiziValue = PlayerPrefs.GetFloat ("oyunHizi");
 
         ekranSizeHesaplama ();

@@ -57,6 +57,10 @@ public class AyarTests
         s.Do("click 4");
         Assert.Equal(2, s.gsc.oyunSayisi);
         Assert.Equal(9, s.gsc.oyunHizi);
+        // a new start applies the saved volume without touching the slider
+        AudioListener.volume = 1;
+        s.host = new Host();
+        Assert.Equal(0.4f, AudioListener.volume, 3);
     }
 
     [Fact]
