@@ -262,6 +262,8 @@ public class player1Control : MonoBehaviour {
 							enDusukKozuAt(kartAdi);
 							if(enDusukKozuAtReturn)
 								return;
+							yereAtilanIlkKartTipi=gameScreenController.secilenKozTipi;//geçirilen kozdan yüksek koz varsa o atılır.
+							ilkTipAyniYuksekAtmak(kartAdi);
 						}else{//geçirilmiş koz yok
 							enDusukKozuAt(kartAdi);
 							if(enDusukKozuAtReturn)

@@ -139,7 +139,7 @@ public class player2Control : MonoBehaviour
                     float s1 = Random.Range (0, adetAna1);
                     for (int i = 0; i < pOList.Count; i++) {
                         eldekiKartTipiNumara (i);
-                        if (int.Parse (anaKatsayi) < int.Parse (eldekiKartNumarasi)) {
+                        if (s < int.Parse (eldekiKartNumarasi)) {
                             if (anaTip == eldekiKartTipi) {
                                 elNo = i;
                                 if ((adetAna2) >= s1) {
@@ -198,7 +198,7 @@ public class player2Control : MonoBehaviour
                         for (int i = 0; i < gameScreenController.yerdekiListKartList.Count; i++) {
                             for (int t = 0; t < pOList.Count; t++) {
                                 string tip1 = gameScreenController.kartlar [(int)pOList [t]].name.Substring (0, 1);
-                                if (gameScreenController.kartlar [i].name.Substring (0, 1) == tip1) {
+                                if (gameScreenController.kartlar [(int)gameScreenController.yerdekiListKartList [i]].name.Substring (0, 1) == tip1) {
                                     if (gameScreenController.secilenKozTipi == tip1) {
                                         if (adet == sayi99) {
                                             elNo1 = t;

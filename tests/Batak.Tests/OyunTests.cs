@@ -73,6 +73,9 @@ public class OyunTests
         // none of the led suit: a trump if there is one
         s.Durum(g.p1eldekiList, new[] { "a3", "c7" }, new[] { "b8" }, "a", 3, 0);
         Reddedilir("c7");
+        // none of the led suit and a trump is down: a higher trump if there is one
+        s.Durum(g.p1eldekiList, new[] { "a3", "a910", "c7" }, new[] { "b8", "a5" }, "a", 2, 0);
+        Reddedilir("a3");
         // a trump is down: the led suit, however low
         s.Durum(g.p1eldekiList, new[] { "b5", "c7" }, new[] { "b8", "a2" }, "a", 2, 0);
         Reddedilir("c7");
@@ -110,17 +113,21 @@ public class OyunTests
         Assert.Equal(0, g.oyunSiraBasi);
     }
 
-    [Fact]
-    public void BilgisayarYalnizResimliKartlaRengeUyar()
+    [Theory]
+    [InlineData("b2 a912 a910", "a913", "d", "a910")]
+    [InlineData("b7 b8 b912", "b5 b910", "a", "b912")]
+    [InlineData("c5 b3 b910", "d7 b8", "b", "b3")]
+    public void BilgisayarKuralaUygunKartAtar(string eldekiler, string yerdekiler, string koz, string atilan)
     {
         var s = Sahne.Oyun(0).IhaleKazan("13");
                 var g = s.gsc;
-        s.Durum(g.p2eldekiList, new[] { "b2", "a912", "a910" }, new[] { "a913" }, "d", 0, 1);
-        g.p1eldekiList.Remove(s.Kart("a913"));
+        var yer = yerdekiler.Split(' ');
+        s.Durum(g.p2eldekiList, eldekiler.Split(' '), yer, koz, (5 - yer.Length) % 4, 1);
+        foreach (var ad in yer) { g.p1eldekiList.Remove(s.Kart(ad)); g.p3eldekiList.Remove(s.Kart(ad)); g.p4eldekiList.Remove(s.Kart(ad)); }
         g.p1Aktif = false;
         g.playerOfflineAktif = true;
         s.host.Settle();
-        Assert.Equal(new float[] { s.Kart("b2"), s.Kart("a912") }, g.p2eldekiList);
+        Assert.Equal(eldekiler.Split(' ').Where(ad => ad != atilan).Select(s.Kart).Select(k => (float)k), g.p2eldekiList);
     }
 
     [Fact]
