@@ -891,7 +891,7 @@ public class GameScreenController : MonoBehaviour
                 secTipi = secilenTip;
             }
         }
-        if (ihalePasKalmaSirasi > 3) { ihalePasKalmaSirasi = 0; }
+        if (ihalePasKalmaSirasi >= oyuncuSayisi) { ihalePasKalmaSirasi = 0; }
         if (oyunSirasiKimde == 1) { secilenKozTipiNo =  secTipi = p2EnCokTip; }
         else if (oyunSirasiKimde == 2) { secilenKozTipiNo =  secTipi = p3EnCokTip; }
         else if (oyunSirasiKimde == 3) { secilenKozTipiNo =  secTipi = p4EnCokTip; }

@@ -31,6 +31,13 @@ public class EsliTests
         Assert.Equal(1, g.ihaleKazananSira);
         Assert.True(Acik(g, g.p4eldekiList));
         Assert.False(Acik(g, g.p3eldekiList));
+
+        // a forced bid that falls to player 3 shows on its team's label
+        s = Sahne.Oyun(3, seed: 1);
+        s.gsc.ihalePasKalmaSirasi = 2; // as after two forced bids
+        s.Click("Pass");
+        Assert.Equal(2, s.gsc.ihaleKazananSira);
+        Assert.EndsWith("/ <b><color=#ff0000ff>7</color></b>", GUI.lastPass.Single(c => c.text.StartsWith("Player 1")).text);
     }
 
     [Fact]

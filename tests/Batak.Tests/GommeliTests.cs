@@ -41,6 +41,17 @@ public class GommeliTests
     }
 
     [Fact]
+    public void ZorunluIhaleUcOyuncudaDoner()
+    {
+        var s = Sahne.Oyun(2, seed: 25);
+        s.gsc.ihalePasKalmaSirasi = 3; // as after three forced bids
+        s.Click("Pass");
+        Assert.Equal(0, s.gsc.ihaleKazananSira);
+        Assert.Equal(7, s.gsc.ihaleSayisi);
+        Assert.True(ihaleGUI.ihaleKozTipiScreenBool);
+    }
+
+    [Fact]
     public void BilgisayarEnDusukDortKartiniGomer()
     {
         var s = Sahne.Oyun(2, seed: 1, oyunSayisi: 2);

@@ -115,11 +115,11 @@ public class GameGUI : MonoBehaviour
 
         if (gameScreenController.ihaleSayisi != 0)
         {
-            if (gameScreenController.ihaleKazananSira == 0)
+            if (gameScreenController.ihaleKazananSira == 0 || (gameScreenController.ihaleKazananSira == 2 && gameScreenController.oyunTipi >= OyunTipi.eslerOyun))
             {
                 p1name = p1name + " / " + "<b><color=#ff0000ff>" + gameScreenController.ihaleSayisi + "</color></b>";
             }
-            else if (gameScreenController.ihaleKazananSira == 1)
+            else if (gameScreenController.ihaleKazananSira == 1 || (gameScreenController.ihaleKazananSira == 3 && gameScreenController.oyunTipi >= OyunTipi.eslerOyun))
             {
                 p2name = p2name + " / " + "<b><color=#ff0000ff>" + gameScreenController.ihaleSayisi + "</color></b>";
 
