@@ -97,10 +97,8 @@ public class player2Control : MonoBehaviour
             elNo = 0;
         } else if (gameScreenController.yerdekiListKartList.Count > 0) {
             string anaTip;
-            string anaKatsayi;
 
             anaTip = gameScreenController.kartlar [(int)gameScreenController.yerdekiListKartList [0]].name.Substring (0, 1);
-            anaKatsayi = gameScreenController.kartlar [(int)gameScreenController.yerdekiListKartList [0]].name.Substring (1, (gameScreenController.kartlar [(int)gameScreenController.yerdekiListKartList [0]].name.Length - 1));
 
             float adetAna = 0;
             eldekiKozSayisiHesapla ();
