@@ -15,7 +15,7 @@ public class GameScreenController : MonoBehaviour
     int kartiAlanSirasi=-1;
     public float oyunuKazananNo;
     public float p2KartAcmaOffline;
-    public float oyunSayisi=5; //Toplam oyun sayýsý
+    public float oyunSayisi=5; //Toplam oyun sayısı
     public float oyunTipi;    //0- Sim 1- mars  
     public float oyunSirasiKimde;
     public float oyunSiraBasi;
@@ -86,7 +86,7 @@ public class GameScreenController : MonoBehaviour
     public bool kartlariGommek;
     public bool kartGommekKapali;
     public bool yerdekileriUsteCikar;
-    public bool GommeBitti; //Gommeli Ýhaleden Sonra OyunuBaþlatýyoruz.
+    public bool GommeBitti; //Gommeli İhaleden Sonra OyunuBaşlatıyoruz.
     public bool player3Kartlari;
     public bool player4Kartlari;
     public bool yuksekIhaleSorgu;
@@ -115,7 +115,7 @@ public class GameScreenController : MonoBehaviour
         int k1Anlik = 4;
         int ikiCiftdizi = 6;
         int ikiCiftToplam = 6;
-        int ikiCiftEndX = 6;//Ýki uzunluk Kartlar 4 arkadakiler 6 öndeki olacak.
+        int ikiCiftEndX = 6;//İki uzunluk Kartlar 4 arkadakiler 6 öndeki olacak.
         xx = 5.5f / (Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x);
         xPay = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x / 2.43f;
    
@@ -177,7 +177,7 @@ public class GameScreenController : MonoBehaviour
         }
         else if ((int)oyunTipi == 1) //MarsOyunu
         {
-            secilenKozTipiNo = 2;//Dogrudan Karo Ýle oyna...
+            secilenKozTipiNo = 2;//Dogrudan Karo İle oyna...
         }
         else if ((int)oyunTipi == 2)//InMelin
         {
@@ -263,7 +263,7 @@ public class GameScreenController : MonoBehaviour
         }
     }
     public void start1()
-    {//Istenilen Noktadan Oyun Baþlýyor...
+    {//Istenilen Noktadan Oyun Başlıyor...
         oyunBitis = false;
         oyunuSifirlama();
         ihaleGUI.ihaleSayisiScreenBool = true;
@@ -332,7 +332,7 @@ public class GameScreenController : MonoBehaviour
 
         }
 
-       for(int i = 0; i < dizi.Length; i++)//Yeniden Daðýtýldý.. demek ki oyun bitmiþtir.
+       for(int i = 0; i < dizi.Length; i++)//Yeniden Dağıtıldı.. demek ki oyun bitmiştir.
              PlayerPrefs.SetFloat(kartlar[i].name, 1);
 
         oyunKartDagit();
@@ -430,7 +430,7 @@ public class GameScreenController : MonoBehaviour
     {
         if (!exitGameBool)
         {
-            #region p3Kartlarýdagit
+            #region p3Kartlarıdagit
             if (player3Kartlari)
             {
                 for (int i = 0; i < 13; i++)
@@ -544,11 +544,11 @@ public class GameScreenController : MonoBehaviour
                             }
                         }
                         p1eldekiList.Sort();
-                        //4 Kartý Belirliyoruz Burda ki dýzýlyý kartlara atayýp o kartlardaki Player1hangi kartlarý varsa gommekapalý olmayanlarý saklar onun dýþýndakýleri saklar.(En Son Eklenen 4lü)
+                        //4 Kartı Belirliyoruz Burda ki dızılyı kartlara atayıp o kartlardaki Player1hangi kartları varsa gommekapalı olmayanları saklar onun dışındakıleri saklar.(En Son Eklenen 4lü)
                         for (int i = 0; i < p1eldekiList.Count; i++)
                         {
                             kartlar[(int)p1eldekiList[i]].SetActive(true);
-                            PlayerPrefs.SetFloat(kartlar[(int)p1eldekiList[i]].name, 0); //Kart gözükungü iþaretlioyorý.
+                            PlayerPrefs.SetFloat(kartlar[(int)p1eldekiList[i]].name, 0); //Kart gözükungü işaretlioyorı.
                             kartlar[(int)p1eldekiList[i]].transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f, Camera.main.WorldToScreenPoint(new Vector3(0, -7, 0)).y, 10));
                             kartlar[(int)p1eldekiList[i]].transform.rotation =Quaternion.identity;
                         }
@@ -557,10 +557,10 @@ public class GameScreenController : MonoBehaviour
                         kartGommekKapali = true;
                     }
             }
-            #region Kartlarý Tut  YeniDenDaðýt
+            #region Kartları Tut  YeniDenDağıt
             if (kartlariYenile)
             {
-                if (oyunSayisiSayac>= oyunSayisi) { //Bitiþ   
+                if (oyunSayisiSayac>= oyunSayisi) { //Bitiş   
                     Reklam.reklamShow();
                     oyunBitis = true;
                     gameGUI.oyuncuPuanHesaplama();
@@ -601,7 +601,7 @@ public class GameScreenController : MonoBehaviour
                             {
                                 dagitKartlarBool = false;
                                 dagitKartSayac++;
-                                if (dagitKartSayac == 2)//Yerdeki 4 kartý iþaretleme
+                                if (dagitKartSayac == 2)//Yerdeki 4 kartı işaretleme
                                 {
                                     yKonumGommeList = new float[4];
                                     int K = 0;
@@ -643,7 +643,7 @@ public class GameScreenController : MonoBehaviour
                         kartlariYerdenAl = false;
                         kartiAlanSirasi = -1;
                         if (p1eldekiList.Count == 0 && p2eldekiList.Count == 0 && p3eldekiList.Count == 0 && p4eldekiList.Count == 0)
-                        {// Oyunda Kalmayan Oyuncu Ýçin Puanlanýyor.
+                        {// Oyunda Kalmayan Oyuncu İçin Puanlanıyor.
                             
                             if (p1Puan == 0) p1Puan = -ihaleSayisi;
                             if (p2Puan == 0) p2Puan = -ihaleSayisi;
@@ -670,7 +670,7 @@ public class GameScreenController : MonoBehaviour
             #endregion
         }
     }
-    public void kagitlarKimdeToplanacak()//Yerdeki Kartlarýn 4 Tanesi beklendiðinde alan kiþi
+    public void kagitlarKimdeToplanacak()//Yerdeki Kartların 4 Tanesi beklendiğinde alan kişi
     {
         string lk = kartlar[(int)yerdekiListKartList[0]].name;
         lk = lk.Substring(0, 1);
@@ -760,7 +760,7 @@ public class GameScreenController : MonoBehaviour
             }
             else
             {
-                oyunSirasiKimde = oyunSiraBasi; //ÝlkKimdeyse
+                oyunSirasiKimde = oyunSiraBasi; //İlkKimdeyse
             }
             oynatSira();
         }
@@ -875,9 +875,9 @@ public class GameScreenController : MonoBehaviour
                     }
                 }
             }
-            //Sýfýr oyuncuda En fazla secildiði oyun tipi
+            //Sıfır oyuncuda En fazla secildiği oyun tipi
             if ((int)oyunTipi == 1) {
-                ihaleSayisix = JOzelAs + JOzelKarga + karo / 2;//J-Oyunu Ýçin sadece Karolar Gözükünce teklif artýyor...
+                ihaleSayisix = JOzelAs + JOzelKarga + karo / 2;//J-Oyunu İçin sadece Karolar Gözükünce teklif artıyor...
             }
             else {
                 ihaleSayisix = JOzelAs + JOzelKarga + max2 / 2;
@@ -905,15 +905,15 @@ public class GameScreenController : MonoBehaviour
         }
         else if (maxSayi <= 3)
         {
-            //Durum Pek iyi deðil Þuan ancak 4 alýnabilecek tel alýnýyor gommeliiiii
+            //Durum Pek iyi değil Şuan ancak 4 alınabilecek tel alınıyor gommeliiiii
             ihaleSayisi = maxSayi = 4;
             oyunSirasiKimde = ihaleKazananSira = ihalePasKalmaSirasi;
             ihalePasKalmaSirasi += 1;
         }
         else
         {
-            ihaleSayisi = maxSayi; //Sýfýr oyuncu Ýhale Sayýsý
-            oyunSirasiKimde = ihaleKazananSira; //Ýhaleyi Kazanan Oyun Sýrasýný da Alýr...
+            ihaleSayisi = maxSayi; //Sıfır oyuncu İhale Sayısı
+            oyunSirasiKimde = ihaleKazananSira; //İhaleyi Kazanan Oyun Sırasını da Alır...
             secilenKozTipiNo = secTipi;
         }
        if(yuksekIhaleSorgu && oyunSirasiKimde!=0)
@@ -921,7 +921,7 @@ public class GameScreenController : MonoBehaviour
             ihaleGUI.ihaleSayisiScreenBool = true;
         }
         else if (oyunSirasiKimde == 0)
-        {//Kendi Ýhalesini kazandýysa
+        {//Kendi İhalesini kazandıysa
             if ((int)oyunTipi == 2)
             {
                 gommeKapaliX = 0;
@@ -996,13 +996,13 @@ public class GameScreenController : MonoBehaviour
 
     }
     public void OyuncuKagitBelirle()
-    {//Oyuna baslarken 4 oyuncunun kartlarýný rastgele belirliyoruz....
+    {//Oyuna baslarken 4 oyuncunun kartlarını rastgele belirliyoruz....
         dizi = new int[52];
         for (int i = 0; i < 52; i++)
         {
             while (true)
             {
-                int yeniSayi = UnityEngine.Random.Range(0, 52);//Diziden Verdiðimiz sayý arasýnda sayý Üretmez...Sonuncusu Hariç
+                int yeniSayi = UnityEngine.Random.Range(0, 52);//Diziden Verdiğimiz sayı arasında sayı Üretmez...Sonuncusu Hariç
                 j = 0;
                 while (j < 51)
                 {
