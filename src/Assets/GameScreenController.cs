@@ -16,11 +16,11 @@ public class GameScreenController : MonoBehaviour
     public float oyunuKazananNo;
     public float p2KartAcmaOffline;
     public float oyunSayisi=5; //Toplam oyun sayısı
-    public float oyunTipi;    //0- Sim 1- mars  
+    public float oyunTipi;    //0- Klasik 1- Koz maça 2- Gömmeli 3,4- Eşli
     public float oyunSirasiKimde;
     public float oyunSiraBasi;
 
-    public int secilenKozTipiNo=-1;//0:as 1:kupa 2:karo 3:sinek
+    public int secilenKozTipiNo=-1;//0:karo 1:kupa 2:maça 3:sinek
 
     public int[] dizi; //Karistirma icin tempc
     public int[] s1, s2, s3, s4;
@@ -172,23 +172,23 @@ public class GameScreenController : MonoBehaviour
         secilenKozTipiNo = -1;
         terseCevirZ = 1;
         terseCevirX = 0;
-        if ((int)oyunTipi == 0)//Sim
+        if ((int)oyunTipi == 0)//Klasik ihale
         {
         }
-        else if ((int)oyunTipi == 1) //MarsOyunu
+        else if ((int)oyunTipi == 1) //Koz maça
         {
-            secilenKozTipiNo = 2;//Dogrudan Karo İle oyna...
+            secilenKozTipiNo = 2;//Dogrudan Maça İle oyna...
         }
-        else if ((int)oyunTipi == 2)//InMelin
+        else if ((int)oyunTipi == 2)//Gömmeli
         {
             oyuncuSayisi = 3;            
         }
-        else if ((int)oyunTipi == 3) //Esmer 
+        else if ((int)oyunTipi == 3) //Eşli, yapay zeka
         {            
             terseCevirZ = 1;
             terseCevirX = 0;
         }
-        else if ((int)oyunTipi == 4) //Esmer 
+        else if ((int)oyunTipi == 4) //Eşli, elle
         {
             terseCevirZ = 1;
             terseCevirX = 0;
@@ -231,7 +231,7 @@ public class GameScreenController : MonoBehaviour
        start1();
     }
     public void oyunaBaslat(int tipNo,int ihaleKimde)
-    {//Tip   =   0-As  ,1-Kupa    ,2-Karo  ,3 - Sinek
+    {//Tip   =   0-Karo,1-Kupa    ,2-Maça  ,3 - Sinek
         oyunSirasiKimde = (float)ihaleKimde;
         oyunSiraBasi = (float)ihaleKimde;
         secilenKozTipiNo = tipNo;
@@ -802,7 +802,7 @@ public class GameScreenController : MonoBehaviour
             else if (i == 3) { tempList = p4eldekiList; }
             int @as = 0, kupa = 0, karo = 0, sinek = 0;
             int aSayi = 0, kSayi = 0, kaSayi = 0, sSayi = 0;
-            int JOzelAs = 0, JOzelKarga = 0;//J - Oyunu ozel sartlari
+            int JOzelAs = 0, JOzelKarga = 0;//Koz maça ozel sartlari
           
             for (int k = 0; k < tempList.Count; k++)
             {
@@ -811,11 +811,11 @@ public class GameScreenController : MonoBehaviour
                 int sayi = int.Parse(kartlar[(int)tempList[k]].name.Substring(1, kartlar[(int)tempList[k]].name.Length - 1));
 
                 if (sayi == 913) { sayi = 13;
-                    if ((int)oyunTipi == 1) { if (tem == "c") { JOzelAs++; } }//J-Oyunu Asi ozel bonus 
+                    if ((int)oyunTipi == 1) { if (tem == "c") { JOzelAs++; } }//Koz maça Asi ozel bonus 
                     else { JOzelAs++; }
                 }
                 else if (sayi ==912) { sayi = 12;
-                    if ((int)oyunTipi == 1) { if (tem == "c") { JOzelKarga++; } }//J-Oyunu Karga ozel bonus
+                    if ((int)oyunTipi == 1) { if (tem == "c") { JOzelKarga++; } }//Koz maça Karga ozel bonus
                     else { JOzelKarga++; }
                 }
                 else if (sayi == 911) { sayi = 11; }
@@ -877,7 +877,7 @@ public class GameScreenController : MonoBehaviour
             }
             //Sıfır oyuncuda En fazla secildiği oyun tipi
             if ((int)oyunTipi == 1) {
-                ihaleSayisix = JOzelAs + JOzelKarga + karo / 2;//J-Oyunu İçin sadece Karolar Gözükünce teklif artıyor...
+                ihaleSayisix = JOzelAs + JOzelKarga + karo / 2;//Koz maça İçin sadece Maçalar Gözükünce teklif artıyor...
             }
             else {
                 ihaleSayisix = JOzelAs + JOzelKarga + max2 / 2;
@@ -928,9 +928,9 @@ public class GameScreenController : MonoBehaviour
                 gommeKapaliY = -7;
                 kartGommeBool = true;
             }
-            if ((int)oyunTipi == 1)//MARS Oyunu
+            if ((int)oyunTipi == 1)//Koz maça
             {
-                oyunaBaslat(2, 0);//karo
+                oyunaBaslat(2, 0);//maça
             }
             else
             {
