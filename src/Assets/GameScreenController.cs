@@ -119,7 +119,7 @@ public class GameScreenController : MonoBehaviour
         xx = 5.5f / (Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x);
         xPay = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x / 2.43f;
    
-        if (oyunTipi==2) {
+        if (oyunTipi==OyunTipi.dortOyun) {
             k1Anlik = 5; ilkL = 8;
             ikiCiftdizi = 8; ikiCiftToplam = 7; ikiCiftEndX = 8;
             z = 3.4f;cari = 3.4f; xx = 6 / (Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x);
@@ -172,28 +172,28 @@ public class GameScreenController : MonoBehaviour
         secilenKozTipiNo = -1;
         terseCevirZ = 1;
         terseCevirX = 0;
-        if ((int)oyunTipi == 0)//Klasik ihale
+        if (oyunTipi == 0)//Klasik ihale
         {
         }
-        else if ((int)oyunTipi == 1) //Koz maça
+        else if (oyunTipi == 1) //Koz maça
         {
             secilenKozTipiNo = 2;//Dogrudan Maça İle oyna...
         }
-        else if ((int)oyunTipi == 2)//Gömmeli
+        else if (oyunTipi == OyunTipi.dortOyun)//Gömmeli
         {
             oyuncuSayisi = 3;            
         }
-        else if ((int)oyunTipi == 3) //Eşli, yapay zeka
+        else if (oyunTipi == OyunTipi.eslerOyun) //Eşli, yapay zeka
         {            
             terseCevirZ = 1;
             terseCevirX = 0;
         }
-        else if ((int)oyunTipi == 4) //Eşli, elle
+        else if (oyunTipi == OyunTipi.eslerOyun2) //Eşli, elle
         {
             terseCevirZ = 1;
             terseCevirX = 0;
         }
-        if ((int)oyunTipi == 2)
+        if (oyunTipi == OyunTipi.dortOyun)
         {
             yerdekiKartPos = new Vector3[4];
             yerdekiKartPos[0] = new Vector3(0, 0, 30);
@@ -219,7 +219,7 @@ public class GameScreenController : MonoBehaviour
         s2 = new int[] { 3, 0, 1, 2 };
         s3 = new int[] { 2, 3, 0, 1 };
         s4 = new int[] { 1, 2, 3, 0 };
-        if ((int)oyunTipi == 2)
+        if (oyunTipi == OyunTipi.dortOyun)
         {
             s1 = new int[] { 0, 1, 2 };
             s2 = new int[] { 2, 0, 1 };
@@ -239,7 +239,7 @@ public class GameScreenController : MonoBehaviour
         else if(tipNo==1) {secilenKozTipi = "b"; }
         else if (tipNo == 2) { secilenKozTipi = "c"; }
         else if (tipNo == 3) { secilenKozTipi = "d"; }
-        if ((int)oyunTipi == 2) {
+        if (oyunTipi == OyunTipi.dortOyun) {
             if (oyunSirasiKimde == 0)
             {
                 for (int i = 0; i < 4; i++)
@@ -250,7 +250,7 @@ public class GameScreenController : MonoBehaviour
                 gommeliKapaliKartlar = true;
             }
         }
-        if ((int)oyunTipi == 4 || (int)oyunTipi == 3)
+        if (oyunTipi == OyunTipi.eslerOyun2 || oyunTipi == OyunTipi.eslerOyun)
         {
             if (ihaleKimde == 0)
                 player3Kartlari = true;
@@ -288,7 +288,7 @@ public class GameScreenController : MonoBehaviour
         }
         OyuncuKagitBelirle();
                                
-        if ((int)oyunTipi == 2)
+        if (oyunTipi == OyunTipi.dortOyun)
         {
             list1KartList.Clear();
             for (int i = 0; i < 16; i++)
@@ -357,7 +357,7 @@ public class GameScreenController : MonoBehaviour
         p3eldekiList.Clear();
         p4eldekiList.Clear();
         int dongu=13;
-        if ((int)oyunTipi == 2)
+        if (oyunTipi == OyunTipi.dortOyun)
         {
             dongu = 16;
         }
@@ -392,28 +392,28 @@ public class GameScreenController : MonoBehaviour
             kartlar[(int)list1KartList[i]].SetActive(true);
             kartlar[(int)list2KartList[i]].SetActive(true);
             kartlar[(int)list3KartList[i]].SetActive(true);
-            if ((int)oyunTipi != 2)
+            if (oyunTipi != OyunTipi.dortOyun)
             {
                 kartlar[(int)list4KartList[i]].SetActive(true);
             }
             
             kartlar[(int)list2KartList[i]].GetComponent<SpriteRenderer>().enabled = false;
             kartlar[(int)list3KartList[i]].GetComponent<SpriteRenderer>().enabled = false;
-            if ((int)oyunTipi != 2)
+            if (oyunTipi != OyunTipi.dortOyun)
             {
                 kartlar[(int)list4KartList[i]].GetComponent<SpriteRenderer>().enabled = false;
             }
             p2eldekiList.Add(list2KartList[i]);
             p3eldekiList.Add(list3KartList[i]);
-            if ((int)oyunTipi != 2)
+            if (oyunTipi != OyunTipi.dortOyun)
             {
                 p4eldekiList.Add(list4KartList[i]);
             }
          
                 PlayerPrefs.SetFloat(kartlar[(int)list1KartList[i]].name, 0);
-                if ((int)oyunTipi == 4)
+                if (oyunTipi == OyunTipi.eslerOyun2)
                     PlayerPrefs.SetFloat(kartlar[(int)list3KartList[i]].name, 0);
-            if ((int)oyunTipi == 3 || oyunTipi==4)
+            if (oyunTipi == OyunTipi.eslerOyun || oyunTipi==OyunTipi.eslerOyun2)
             {
                 kartlar[(int)list3KartList[i]].transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width/2f, Camera.main.WorldToScreenPoint(new Vector3(0, 7, 0)).y, 10));
                 kartlar[(int)list4KartList[i]].transform.eulerAngles = new Vector3(0, 0, 90);
@@ -570,7 +570,7 @@ public class GameScreenController : MonoBehaviour
                 {
                     oyunSayisiSayac++;
                     oyunSirasiKimde++;
-                    if (oyunSirasiKimde > 2 && (int)oyunTipi == 2)
+                    if (oyunSirasiKimde > 2 && oyunTipi == OyunTipi.dortOyun)
                     {
                         oyunSirasiKimde = 0;
                     }
@@ -587,7 +587,7 @@ public class GameScreenController : MonoBehaviour
                 if (kartGommekKapali == false)
                 {
                     int dongu=13;
-                    if ((int)oyunTipi == 2)
+                    if (oyunTipi == OyunTipi.dortOyun)
                     {
                         dongu = 16;
                     }
@@ -648,7 +648,7 @@ public class GameScreenController : MonoBehaviour
                             if (p1Puan == 0) p1Puan = -ihaleSayisi;
                             if (p2Puan == 0) p2Puan = -ihaleSayisi;
                             if (p3Puan == 0) p3Puan = -ihaleSayisi;
-                            if (p4Puan == 0&&(int)oyunTipi!=2) p4Puan = -ihaleSayisi;
+                            if (p4Puan == 0&&oyunTipi!=OyunTipi.dortOyun) p4Puan = -ihaleSayisi;
                             if (ihaleKazananSira == 0 && p1Puan < ihaleSayisi) p1Puan = -ihaleSayisi;
                             else if (ihaleKazananSira == 1 && p2Puan < ihaleSayisi) p2Puan = -ihaleSayisi;
                             else if (ihaleKazananSira == 2 && p3Puan < ihaleSayisi) p3Puan = -ihaleSayisi;
@@ -679,7 +679,7 @@ public class GameScreenController : MonoBehaviour
         int enBüyükKagit = 0;
         int enbuyukHangiSorada=0;
         int int2team=3;
-        if ((int)oyunTipi == 2) int2team = 2;
+        if (oyunTipi == OyunTipi.dortOyun) int2team = 2;
         for (int k = 0; k <= int2team; k++)
         {
             string alt = kartlar[(int)yerdekiListKartList[k]].name;
@@ -721,7 +721,7 @@ public class GameScreenController : MonoBehaviour
             p2Puan = p2Puan + 1;
             oyunSiraBasi = 1;
         }
-        else if ((int)oyunTipi == 2)
+        else if (oyunTipi == OyunTipi.dortOyun)
         {
             if (kartiAlanSirasi == ss[2]) {
                 ExitX = -5;
@@ -776,7 +776,7 @@ public class GameScreenController : MonoBehaviour
         {
             oyunSirasiKimde = 0;
         }
-        if (oyunSirasiKimde == 0||((int)oyunTipi==4 && oyunSirasiKimde==2 && ihaleKazananSira==0))
+        if (oyunSirasiKimde == 0||(oyunTipi==OyunTipi.eslerOyun2 && oyunSirasiKimde==2 && ihaleKazananSira==0))
         {
             p1Aktif = true;
 
@@ -794,7 +794,7 @@ public class GameScreenController : MonoBehaviour
         int maxSayi = (int)p1IhaleSayisi;
         ihaleKazananSira = 0;//default
         int kisi = (int)oyuncuSayisi;
-        if ((int)oyunTipi == 3 || oyunTipi == 4)
+        if (oyunTipi == OyunTipi.eslerOyun || oyunTipi == OyunTipi.eslerOyun2)
             kisi = 2;
         for (int i = 1; i < kisi; i++) {
             if (i == 1) { tempList = p2eldekiList; }
@@ -811,11 +811,11 @@ public class GameScreenController : MonoBehaviour
                 int sayi = int.Parse(kartlar[(int)tempList[k]].name.Substring(1, kartlar[(int)tempList[k]].name.Length - 1));
 
                 if (sayi == 913) { sayi = 13;
-                    if ((int)oyunTipi == 1) { if (tem == "c") { JOzelAs++; } }//Koz maça Asi ozel bonus 
+                    if (oyunTipi == 1) { if (tem == "c") { JOzelAs++; } }//Koz maça Asi ozel bonus 
                     else { JOzelAs++; }
                 }
                 else if (sayi ==912) { sayi = 12;
-                    if ((int)oyunTipi == 1) { if (tem == "c") { JOzelKarga++; } }//Koz maça Karga ozel bonus
+                    if (oyunTipi == 1) { if (tem == "c") { JOzelKarga++; } }//Koz maça Karga ozel bonus
                     else { JOzelKarga++; }
                 }
                 else if (sayi == 911) { sayi = 11; }
@@ -851,7 +851,7 @@ public class GameScreenController : MonoBehaviour
             int secilenTip = 0;
             int secilenTipSayisi = 0;
             int max2 = -1;
-            if ((int)oyunTipi == 1) {
+            if (oyunTipi == 1) {
                 secilenTip = 2;
             }
             else {
@@ -876,13 +876,13 @@ public class GameScreenController : MonoBehaviour
                 }
             }
             //Sıfır oyuncuda En fazla secildiği oyun tipi
-            if ((int)oyunTipi == 1) {
+            if (oyunTipi == 1) {
                 ihaleSayisix = JOzelAs + JOzelKarga + karo / 2;//Koz maça İçin sadece Maçalar Gözükünce teklif artıyor...
             }
             else {
                 ihaleSayisix = JOzelAs + JOzelKarga + max2 / 2;
-                if ((int)oyunTipi == 2) { ihaleSayisix = ihaleSayisix + 2; }
-                if ((int)oyunTipi == 3 || oyunTipi == 4) { ihaleSayisix = ihaleSayisix + 3; }
+                if (oyunTipi == OyunTipi.dortOyun) { ihaleSayisix = ihaleSayisix + 2; }
+                if (oyunTipi == OyunTipi.eslerOyun || oyunTipi == OyunTipi.eslerOyun2) { ihaleSayisix = ihaleSayisix + 3; }
             }
             if (ihaleSayisix > maxSayi)
             {
@@ -896,7 +896,7 @@ public class GameScreenController : MonoBehaviour
         else if (oyunSirasiKimde == 2) { secilenKozTipiNo =  secTipi = p3EnCokTip; }
         else if (oyunSirasiKimde == 3) { secilenKozTipiNo =  secTipi = p4EnCokTip; }
         //After İhale Gommelik...
-        if ((maxSayi <= 6 && (int)oyunTipi==2) || (maxSayi <= 6 && (int)oyunTipi == 3) || (maxSayi <= 6 && maxSayi==4))
+        if ((maxSayi <= 6 && oyunTipi==OyunTipi.dortOyun) || (maxSayi <= 6 && oyunTipi == OyunTipi.eslerOyun) || (maxSayi <= 6 && maxSayi==4))
         {
             ihaleSayisi = 7;
             oyunSirasiKimde = ihaleKazananSira = ihalePasKalmaSirasi;
@@ -922,13 +922,13 @@ public class GameScreenController : MonoBehaviour
         }
         else if (oyunSirasiKimde == 0)
         {//Kendi İhalesini kazandıysa
-            if ((int)oyunTipi == 2)
+            if (oyunTipi == OyunTipi.dortOyun)
             {
                 gommeKapaliX = 0;
                 gommeKapaliY = -7;
                 kartGommeBool = true;
             }
-            if ((int)oyunTipi == 1)//Koz maça
+            if (oyunTipi == 1)//Koz maça
             {
                 oyunaBaslat(2, 0);//maça
             }
@@ -939,7 +939,7 @@ public class GameScreenController : MonoBehaviour
         }
         else
         {
-            if ((int)oyunTipi == 2)
+            if (oyunTipi == OyunTipi.dortOyun)
             {
                 gommeliKapaliKartlar = true;
                 if (oyunSirasiKimde == 1)

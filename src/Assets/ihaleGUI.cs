@@ -44,7 +44,7 @@ public class ihaleGUI : MonoBehaviour {
 				ihaleSonSayisi=14;
 				ihalePasSayisi=0;
 
-				if((int)gameScreenController.oyunTipi==2 || (int)gameScreenController.oyunTipi==3 || (int)gameScreenController.oyunTipi==4){
+				if(gameScreenController.oyunTipi==OyunTipi.dortOyun || gameScreenController.oyunTipi==OyunTipi.eslerOyun || gameScreenController.oyunTipi==OyunTipi.eslerOyun2){
 					ihaleBasSayisi=7;
 					ihaleSonSayisi=16;
 					ihalePasSayisi=0;
@@ -56,7 +56,7 @@ public class ihaleGUI : MonoBehaviour {
 					if(sayac==ihaleBasSayisi){
 						yükselti=sH/7;
 					}
-					else if(sayac==8 || ((int)gameScreenController.oyunTipi==2 && sayac==10) || ((int)gameScreenController.oyunTipi==3 && sayac==10) || ((int)gameScreenController.oyunTipi==4 && sayac==10)){
+					else if(sayac==8 || (gameScreenController.oyunTipi==OyunTipi.dortOyun && sayac==10) || (gameScreenController.oyunTipi==OyunTipi.eslerOyun && sayac==10) || (gameScreenController.oyunTipi==OyunTipi.eslerOyun2 && sayac==10)){
 						yükselti=sH/7+sH/10+sW/40;
 					}
 					else{
@@ -139,7 +139,7 @@ public class ihaleGUI : MonoBehaviour {
 					gameScreenController.oyunaBaslat(3,0);
 				}
 			}
-			else if((int)gameScreenController.oyunTipi==2 && gameScreenController.ihaleKazananSira==0 && gameScreenController.kartGommeBool){
+			else if(gameScreenController.oyunTipi==OyunTipi.dortOyun && gameScreenController.ihaleKazananSira==0 && gameScreenController.kartGommeBool){
 				GUI.skin=ihaleScreenSkin;
 				if(gameScreenController.gommeListe.Count >= 4){
 					if(GUI.Button((new Rect(sW/2-sH/6, sH/2-sH/5, sH/3, sH/10)),string.Empty + lm.instance.GetWord("kartlariGom"))) {

@@ -195,7 +195,7 @@ public class player1Control : MonoBehaviour {
 			return;
 		}
 		
-		if((gameScreenController.oyunSirasiKimde==0) || (gameScreenController.oyunTipi==4 && gameScreenController.oyunSirasiKimde==2 )){
+		if((gameScreenController.oyunSirasiKimde==0) || (gameScreenController.oyunTipi==OyunTipi.eslerOyun2 && gameScreenController.oyunSirasiKimde==2 )){
 			
 			if(gameScreenController.yerdekiListKartList.Count >0){
 				yereAtilanIlkKartTipi =  gameScreenController.kartlar[(int)gameScreenController.yerdekiListKartList[0]].name.Substring(0,1);

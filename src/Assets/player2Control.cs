@@ -226,7 +226,7 @@ public class player2Control : MonoBehaviour
         if (buonmu == 1) {
             gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (6, 2, 0);
             gameScreenController.p2eldekiList.RemoveAt (elNo);
-        } else if ((int)gameScreenController.oyunTipi == 2) {
+        } else if (gameScreenController.oyunTipi == OyunTipi.dortOyun) {
             if (buonmu == 2) {
                 gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (-6, 2, 0);
                 gameScreenController.p3eldekiList.RemoveAt (elNo);
@@ -235,7 +235,7 @@ public class player2Control : MonoBehaviour
             gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (0, 6, 0);
             gameScreenController.p3eldekiList.RemoveAt (elNo);
         } else if (buonmu == 3) {
-            if (gameScreenController.oyunTipi != 3f && gameScreenController.oyunTipi != 4f)
+            if (gameScreenController.oyunTipi != OyunTipi.eslerOyun && gameScreenController.oyunTipi != OyunTipi.eslerOyun2)
                 gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (-6, 2, 0);
             gameScreenController.p4eldekiList.RemoveAt (elNo);
         }
