@@ -232,8 +232,8 @@ public class GameScreenController : MonoBehaviour
     }
     public void oyunaBaslat(int tipNo,int ihaleKimde)
     {//Tip   =   0-Karo,1-Kupa    ,2-Maça  ,3 - Sinek
-        oyunSirasiKimde = (float)ihaleKimde;
-        oyunSiraBasi = (float)ihaleKimde;
+        oyunSirasiKimde = ihaleKimde;
+        oyunSiraBasi = ihaleKimde;
         secilenKozTipiNo = tipNo;
         if (tipNo == 0) { secilenKozTipi = "a"; }
         else if(tipNo==1) {secilenKozTipi = "b"; }
@@ -702,9 +702,9 @@ public class GameScreenController : MonoBehaviour
             kartiAlanSirasi = enbuyukHangiSorada;
         }
         int[] ss;
-        if ((int)oyunSiraBasi == 0) { ss = s1; }
-        else if((int)oyunSiraBasi==1){ss = s2;}
-        else if((int)oyunSiraBasi==2) { ss = s3; }
+        if (oyunSiraBasi == 0) { ss = s1; }
+        else if(oyunSiraBasi==1){ss = s2;}
+        else if(oyunSiraBasi==2) { ss = s3; }
         else{ ss = s4; }
 
         if (kartiAlanSirasi == ss[0])
@@ -791,7 +791,7 @@ public class GameScreenController : MonoBehaviour
         List<float> tempList =new List<float>();
         int ihaleSayisix = 0;
         int secTipi = -1;
-        int maxSayi = (int)p1IhaleSayisi;
+        int maxSayi = p1IhaleSayisi;
         ihaleKazananSira = 0;//default
         int kisi = (int)oyuncuSayisi;
         if (oyunTipi == OyunTipi.eslerOyun || oyunTipi == OyunTipi.eslerOyun2)

@@ -68,7 +68,7 @@ public class MenuGUI : MonoBehaviour
 
         oyunBitimValue = PlayerPrefs.GetFloat ("oyunSayisi");
         sesSeviyeValue = PlayerPrefs.GetFloat ("sesSeviye");
-        AudioListener.volume = (float)sesSeviyeValue / 100f;
+        AudioListener.volume = sesSeviyeValue / 100f;
         oyunHiziValue = PlayerPrefs.GetFloat ("oyunHizi");
 
         ekranSizeHesaplama ();
@@ -78,7 +78,7 @@ public class MenuGUI : MonoBehaviour
     {
         if (LoadingScreen.async == null) {
             GUI.skin = bgSkin;
-            GUI.Label (bgTitleRect, "" + lm.instance.GetWord ("batak").ToUpper ());
+            GUI.Label (bgTitleRect, lm.instance.GetWord ("batak").ToUpper ());
             GUI.Box (bgIconsRect, string.Empty);
 
             if (ayarlarBool) {
@@ -101,7 +101,7 @@ public class MenuGUI : MonoBehaviour
                 sesSeviyeValue = GUI.HorizontalSlider (sesSeviyeValueRect, sesSeviyeValue, 0, 100);
                 if ((int)sesSeviyeValue != (int)PlayerPrefs.GetFloat ("sesSeviye")) {
                     PlayerPrefs.SetFloat ("sesSeviye", sesSeviyeValue);
-                    AudioListener.volume = (float)sesSeviyeValue / 100f;
+                    AudioListener.volume = sesSeviyeValue / 100f;
                 }
                 GUI.Label (oyunHiziLabelRect, lm.instance.GetWord ("oyunHizi") + " : " + (int)oyunHiziValue);
                 oyunHiziValue = GUI.HorizontalSlider (oyunHiziValueRect, oyunHiziValue, 3, 9);
@@ -118,7 +118,7 @@ public class MenuGUI : MonoBehaviour
 
                 GUI.skin = otKlasikSkin;
 
-                GUI.Label (otKlasikLabelRect, "" + lm.instance.GetWord ("klasikIhale"));
+                GUI.Label (otKlasikLabelRect, lm.instance.GetWord ("klasikIhale"));
                 if (GUI.Button (ot1Rect, string.Empty)) {
                     butonSes.Play ();
                     PlayerPrefs.SetFloat ("oyunTipi", 0);
@@ -126,7 +126,7 @@ public class MenuGUI : MonoBehaviour
                 }
 
                 GUI.skin = otKozMacaSkin;
-                GUI.Label (otKozMacaLabelRect, "" + lm.instance.GetWord ("kozMaca"));
+                GUI.Label (otKozMacaLabelRect, lm.instance.GetWord ("kozMaca"));
                 if (GUI.Button (ot2Rect, string.Empty)) {
                     butonSes.Play ();
                     PlayerPrefs.SetFloat ("oyunTipi", 1);
@@ -134,7 +134,7 @@ public class MenuGUI : MonoBehaviour
                 }
 
                 GUI.skin = otGommeliSkin;
-                GUI.Label (otGommeliLabelRect, "" + lm.instance.GetWord ("gommeli"));
+                GUI.Label (otGommeliLabelRect, lm.instance.GetWord ("gommeli"));
                 if (GUI.Button (ot3Rect, string.Empty)) {
                     butonSes.Play ();
                     PlayerPrefs.SetFloat ("oyunTipi", 2);
@@ -142,14 +142,14 @@ public class MenuGUI : MonoBehaviour
                 }
 
                 GUI.skin = otEsliSkin;
-                GUI.Label (otEsliLabelRect, "" + lm.instance.GetWord ("esliYapayZeka"));
+                GUI.Label (otEsliLabelRect, lm.instance.GetWord ("esliYapayZeka"));
                 if (GUI.Button (ot4Rect, string.Empty)) {
                     butonSes.Play ();
                     PlayerPrefs.SetFloat ("oyunTipi", 3);
                     LoadingScreen.openGameScreen (string.Empty);
                 }
 
-                GUI.Label (otEsliLabelRect2, "" + lm.instance.GetWord ("esliElle"));
+                GUI.Label (otEsliLabelRect2, lm.instance.GetWord ("esliElle"));
                 if (GUI.Button (ot5Rect, string.Empty)) {
                     butonSes.Play ();
                     PlayerPrefs.SetFloat ("oyunTipi", 4);
@@ -157,14 +157,14 @@ public class MenuGUI : MonoBehaviour
                 }
             } else {
                 GUI.skin = oynaSkin;
-                GUI.Label (oynaButonLabelRect, "" + lm.instance.GetWord ("oyna"));
+                GUI.Label (oynaButonLabelRect, lm.instance.GetWord ("oyna"));
                 if (GUI.Button (oynaButonImageRect, string.Empty)) {
                     butonSes.Play ();
                     oyunTipiBool = true;
                 }
 
                 GUI.skin = ayarlarSkin;
-                GUI.Label (ayarButonLabelRect, "" + lm.instance.GetWord ("ayarlar"));
+                GUI.Label (ayarButonLabelRect, lm.instance.GetWord ("ayarlar"));
                 if (GUI.Button (ayarButonImageRect, string.Empty)) {
                     butonSes.Play ();
                     ayarlarBool = true;

@@ -105,7 +105,7 @@ public class ihaleGUI : MonoBehaviour {
 						}
 					}
 				}
-				if(GUI.Button((new Rect(sW/2-(sH/13*3+sH/20/2)/2, sH/2.03f, sH/13*3+sH/20/2, sH/20)),string.Empty +lm.instance.GetWord("pas"))) {
+				if(GUI.Button((new Rect(sW/2-(sH/13*3+sH/20/2)/2, sH/2.03f, sH/13*3+sH/20/2, sH/20)),lm.instance.GetWord("pas"))) {
 					butonSes.Play();
 					ihaleSayisecimi(ihalePasSayisi);
 				}
@@ -142,13 +142,13 @@ public class ihaleGUI : MonoBehaviour {
 			else if(gameScreenController.oyunTipi==OyunTipi.dortOyun && gameScreenController.ihaleKazananSira==0 && gameScreenController.kartGommeBool){
 				GUI.skin=ihaleScreenSkin;
 				if(gameScreenController.gommeListe.Count >= 4){
-					if(GUI.Button((new Rect(sW/2-sH/6, sH/2-sH/5, sH/3, sH/10)),string.Empty + lm.instance.GetWord("kartlariGom"))) {
+					if(GUI.Button((new Rect(sW/2-sH/6, sH/2-sH/5, sH/3, sH/10)),lm.instance.GetWord("kartlariGom"))) {
 						butonSes.Play();
 						gameScreenController.kartGommeBool=false;
 						gameScreenController.kartlariGommek=true;
 					}
 				}else{
-					GUI.Button((new Rect(sW/2-sH/6, sH/2-sH/5, sH/3, sH/10)),string.Empty + lm.instance.GetWord("kartlariSeciniz"));
+					GUI.Button((new Rect(sW/2-sH/6, sH/2-sH/5, sH/3, sH/10)),lm.instance.GetWord("kartlariSeciniz"));
 				}
 			}
 		}

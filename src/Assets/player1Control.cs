@@ -161,13 +161,13 @@ public class player1Control : MonoBehaviour {
 	
 		int [] dizi=gameScreenController.s1;
 		
-		if((int)gameScreenController.oyunSiraBasi==0){
+		if(gameScreenController.oyunSiraBasi==0){
 			dizi=gameScreenController.s1; 
 		}
-		else if((int)gameScreenController.oyunSiraBasi==1){
+		else if(gameScreenController.oyunSiraBasi==1){
 			dizi=gameScreenController.s2; 
 		}
-		else if((int)gameScreenController.oyunSiraBasi==2){
+		else if(gameScreenController.oyunSiraBasi==2){
 			dizi=gameScreenController.s3; 
 		}
 		else{

@@ -190,7 +190,7 @@ public class player2Control : MonoBehaviour
                     }
 
                     if (adet3 > 0) {
-                        int sayi99 = (int)Random.Range (0, adet3);
+                        int sayi99 = Random.Range (0, adet3);
                         int adet = 0;
                         int elNo1 = 0;
                         for (int i = 0; i < gameScreenController.yerdekiListKartList.Count; i++) {
@@ -221,7 +221,7 @@ public class player2Control : MonoBehaviour
         }
 
         getEldekiKartTip (elNo);
-        gameScreenController.yerdekiListKartList.Add ((float)pOList [elNo]);
+        gameScreenController.yerdekiListKartList.Add (pOList [elNo]);
         gameScreenController.kartlar [(int)pOList [elNo]].GetComponent<SpriteRenderer> ().enabled = true;
         if (buonmu == 1) {
             gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (6, 2, 0);
@@ -292,7 +292,7 @@ public class player2Control : MonoBehaviour
     {
         int s = 0;
         if (buyukAt == 1)
-            s = (int)Random.Range (0, 2);
+            s = Random.Range (0, 2);
 
         int s2 = 1000;
         int elNo = 0;

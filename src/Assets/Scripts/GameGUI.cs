@@ -208,13 +208,13 @@ public class GameGUI : MonoBehaviour
                 GUI.skin = exitGameScreenkin;
                 GUI.Box(exitGameBoxRect, lm.instance.GetWord("cikis") + "\n");
                 GUI.skin = greenButtonSkin;
-                if (GUI.Button(yesButtonRect, lm.instance.GetWord("evet")+""))
+                if (GUI.Button(yesButtonRect, lm.instance.GetWord("evet")))
                 {
                     butonSes.Play();
                     gameScreenController.exitGameBool = false;
                     LoadingScreen.openGameScreen("");
                 }
-                else if (GUI.Button(noButtonRect, lm.instance.GetWord("hayir")+""))
+                else if (GUI.Button(noButtonRect, lm.instance.GetWord("hayir")))
                 {
                     butonSes.Play();
                     gameScreenController.exitGameBool = false;
@@ -237,7 +237,7 @@ public class GameGUI : MonoBehaviour
                 {
                     GUI.skin = yazbozEkranSkin;
                     scrollPosition = GUI.BeginScrollView(yazbozScrollRect, scrollPosition, new Rect(0, 0, sW / 1.5f, sH / 30 * textHeight));
-                    GUI.Box(yazbozTitleRect, lm.instance.GetWord("yazbozEkrani")+"");
+                    GUI.Box(yazbozTitleRect, lm.instance.GetWord("yazbozEkrani"));
                     if (gameScreenController.oyunTipi != OyunTipi.eslerOyun && gameScreenController.oyunTipi != OyunTipi.eslerOyun2)
                     {
                         GUI.Label(new Rect(0, sH / 30f, (sW / 1.5f / 4), sH / 30 * textHeight + sH / 30 * 2), p1yazboz);
@@ -260,16 +260,16 @@ public class GameGUI : MonoBehaviour
                 {
                     GUI.skin = yazbozEkranSkin;
                     scrollPosition = GUI.BeginScrollView(yazbozScrollRect, scrollPosition, new Rect(0, 0, sW / 1.5f, sH / 30 * textHeight));
-                    GUI.Box(yazbozTitleRect, lm.instance.GetWord("kazanan")+"");
+                    GUI.Box(yazbozTitleRect, lm.instance.GetWord("kazanan"));
                     GUI.skin = oyunBitisSkin;
                     GUI.Label(oyunuKazananLabelRect, enYuksekPuanAlan + " \n\n<color=black>" + enYuksekPuan + "</color>");
-                    if (GUI.Button(oyunBitisYenidenRect, lm.instance.GetWord("yeniden")+""))
+                    if (GUI.Button(oyunBitisYenidenRect, lm.instance.GetWord("yeniden")))
                     {
                         butonSes.Play();
                         gameScreenController.exitGameBool = false;
                         LoadingScreen.openGameScreen("GameScreen");
                     }
-                    if (GUI.Button(oyunBitisMenuRect, lm.instance.GetWord("menu")+""))
+                    if (GUI.Button(oyunBitisMenuRect, lm.instance.GetWord("menu")))
                     {
                         butonSes.Play();
                         gameScreenController.exitGameBool = true;
@@ -292,8 +292,8 @@ public class GameGUI : MonoBehaviour
         }
         else
         {
-            p2yazboz = lm.instance.GetWord("oyuncu2") + "";
-            p1yazboz = lm.instance.GetWord("oyuncu1") + "";
+            p2yazboz = lm.instance.GetWord("oyuncu2");
+            p1yazboz = lm.instance.GetWord("oyuncu1");
         }
         p1Toplam = 0;
         for (int i = 0; i < count; i++)
@@ -317,7 +317,7 @@ public class GameGUI : MonoBehaviour
             p2yazboz = p2yazboz + "\n\n<color=red>T." + p2Toplam + "</color>";
         }
 
-        p3yazboz = lm.instance.GetWord("oyuncu3") + "";
+        p3yazboz = lm.instance.GetWord("oyuncu3");
         p3Toplam = 0;
         for (int i = 0; i < count; i++)
         {
@@ -329,7 +329,7 @@ public class GameGUI : MonoBehaviour
             p3yazboz = p3yazboz + "\n\n<color=red>T. " + p3Toplam + "</color>";
 
         }
-        p4yazboz = lm.instance.GetWord("oyuncu4") + "";
+        p4yazboz = lm.instance.GetWord("oyuncu4");
         p4Toplam = 0;
         for (int i = 0; i < count; i++)
         {
@@ -345,22 +345,22 @@ public class GameGUI : MonoBehaviour
             if (i == 0 && enYuksekPuan < p1Toplam)
             {
                 enYuksekPuan = p1Toplam;
-                enYuksekPuanAlan = lm.instance.GetWord("oyuncu1").ToString();
+                enYuksekPuanAlan = lm.instance.GetWord("oyuncu1");
             }
             else if (i == 1 && enYuksekPuan < p2Toplam)
             {
                 enYuksekPuan = p2Toplam;
-                enYuksekPuanAlan = lm.instance.GetWord("oyuncu2") + "";
+                enYuksekPuanAlan = lm.instance.GetWord("oyuncu2");
             }
             else if (i == 2 && enYuksekPuan < p3Toplam)
             {
                 enYuksekPuan = p3Toplam;
-                enYuksekPuanAlan = lm.instance.GetWord("oyuncu3") + "";
+                enYuksekPuanAlan = lm.instance.GetWord("oyuncu3");
             }
             else if (i == 3 && enYuksekPuan < p4Toplam)
             {
                 enYuksekPuan = p4Toplam;
-                enYuksekPuanAlan = lm.instance.GetWord("oyuncu4") + "";
+                enYuksekPuanAlan = lm.instance.GetWord("oyuncu4");
             }
         }
     }
