@@ -678,9 +678,9 @@ public class GameScreenController : MonoBehaviour
         int ilkKagit=0;
         int enBüyükKagit = 0;
         int enbuyukHangiSorada=0;
-        int int2team=3;
-        if (oyunTipi == OyunTipi.dortOyun) int2team = 2;
-        for (int k = 0; k <= int2team; k++)
+        int sonKart=3;
+        if (oyunTipi == OyunTipi.dortOyun) sonKart = 2;
+        for (int k = 0; k <= sonKart; k++)
         {
             string alt = kartlar[(int)yerdekiListKartList[k]].name;
             alt = alt.Substring(0, 1);
@@ -800,8 +800,8 @@ public class GameScreenController : MonoBehaviour
             if (i == 1) { tempList = p2eldekiList; }
             else if (i == 2) { tempList = p3eldekiList; }
             else if (i == 3) { tempList = p4eldekiList; }
-            int @as = 0, kupa = 0, karo = 0, sinek = 0;
-            int aSayi = 0, kSayi = 0, kaSayi = 0, sSayi = 0;
+            int karo = 0, kupa = 0, maca = 0, sinek = 0;
+            int kaSayi = 0, kSayi = 0, mSayi = 0, sSayi = 0;
             int JOzelAs = 0, JOzelKarga = 0;//Koz maça ozel sartlari
           
             for (int k = 0; k < tempList.Count; k++)
@@ -822,8 +822,8 @@ public class GameScreenController : MonoBehaviour
                 else if (sayi == 910) { sayi =10; }
                 if (tem == "a")
                 {
-                    @as = @as + 1;
-                    aSayi = aSayi + sayi;
+                    karo = karo + 1;
+                    kaSayi = kaSayi + sayi;
                    
                     
                 }
@@ -835,8 +835,8 @@ public class GameScreenController : MonoBehaviour
                 }
                 else if (tem == "c")
                 {
-                    karo = karo + 1;
-                    kaSayi = kaSayi + sayi;
+                    maca = maca + 1;
+                    mSayi = mSayi + sayi;
                     
                 }
                 else if (tem == "d")
@@ -857,9 +857,9 @@ public class GameScreenController : MonoBehaviour
             else {
                 for (int k = 0; k < 4; k++)
                 {
-                    if (k == 0) { toplam = aSayi; secilenTipSayisi = @as; }
+                    if (k == 0) { toplam = kaSayi; secilenTipSayisi = karo; }
                     else if (k == 1) { toplam = kSayi; secilenTipSayisi = kupa; }
-                    else if (k == 2) { toplam = kaSayi; secilenTipSayisi = karo; }
+                    else if (k == 2) { toplam = mSayi; secilenTipSayisi = maca; }
                     else { toplam = sSayi; secilenTipSayisi = sinek; }
                     if (toplam > topI2)
                     {
@@ -877,7 +877,7 @@ public class GameScreenController : MonoBehaviour
             }
             //Sıfır oyuncuda En fazla secildiği oyun tipi
             if (oyunTipi == 1) {
-                ihaleSayisix = JOzelAs + JOzelKarga + karo / 2;//Koz maça İçin sadece Maçalar Gözükünce teklif artıyor...
+                ihaleSayisix = JOzelAs + JOzelKarga + maca / 2;//Koz maça İçin sadece Maçalar Gözükünce teklif artıyor...
             }
             else {
                 ihaleSayisix = JOzelAs + JOzelKarga + max2 / 2;
