@@ -183,15 +183,15 @@ public class player1Control : MonoBehaviour {
 			pOList=gameScreenController.p3eldekiList;
 		}
 		
-		bool secilemesinMi=false;
+		bool eldeVarMi=false;
 		
 		for(int i=0; i<pOList.Count; i++){
 			if(gameScreenController.kartlar[(int)pOList[i]].name == kartAdi){
-				secilemesinMi=true;
+				eldeVarMi=true;
 				break;
 			}
 		}
-		if(!secilemesinMi){
+		if(!eldeVarMi){
 			return;
 		}
 		
@@ -239,14 +239,14 @@ public class player1Control : MonoBehaviour {
 						}
 					}
 				}else{
-					int geceledenKozSayisi=0;
+					int eldekiKozSayisi=0;
 					for(int h=0; h<pOList.Count; h++){
 						string tip = gameScreenController.kartlar[(int)pOList[h]].name.Substring(0,1);
 						if(gameScreenController.secilenKozTipi == tip){
-							geceledenKozSayisi++;
+							eldekiKozSayisi++;
 						}
 					}
-					if(geceledenKozSayisi > 0){//koz geceleyebilir.
+					if(eldekiKozSayisi > 0){//koz geceleyebilir.
 						int yereKozSayi=-1; int kozHolder=0;
 						for(int j=0; j<gameScreenController.yerdekiListKartList.Count; j++){
 							string tip = gameScreenController.kartlar[(int)gameScreenController.yerdekiListKartList[j]].name.Substring(0,1);

@@ -61,7 +61,7 @@ public class player2Control : MonoBehaviour
     }
 
 
-    void kartSecAt (int buonmu)
+    void kartSecAt (int oyuncuNo)
     {
         int[] x = gameScreenController.s1;
 
@@ -79,15 +79,15 @@ public class player2Control : MonoBehaviour
             x = gameScreenController.s4;
         
         yerdekiZKonum = gameScreenController.yerdekiZKonum [x [(int)gameScreenController.oyunSirasiKimde]];
-        if (buonmu == 1) {
+        if (oyuncuNo == 1) {
             pOList = gameScreenController.p2eldekiList;
             if (gameScreenController.p2Puan > 0)
                 kozAtabilir = true;
-        } else if (buonmu == 2) {
+        } else if (oyuncuNo == 2) {
             pOList = gameScreenController.p3eldekiList;
             if (gameScreenController.p3Puan > 0)
                 kozAtabilir = true;
-        } else if (buonmu == 3) {
+        } else if (oyuncuNo == 3) {
             pOList = gameScreenController.p4eldekiList;
             if (gameScreenController.p4Puan > 0)
                 kozAtabilir = true;
@@ -190,7 +190,7 @@ public class player2Control : MonoBehaviour
                     }
 
                     if (adet3 > 0) {
-                        int sayi99 = Random.Range (0, adet3);
+                        int rastgeleAdet = Random.Range (0, adet3);
                         int adet = 0;
                         int elNo1 = 0;
                         for (int i = 0; i < gameScreenController.yerdekiListKartList.Count; i++) {
@@ -198,7 +198,7 @@ public class player2Control : MonoBehaviour
                                 string tip1 = gameScreenController.kartlar [(int)pOList [t]].name.Substring (0, 1);
                                 if (gameScreenController.kartlar [(int)gameScreenController.yerdekiListKartList [i]].name.Substring (0, 1) == tip1) {
                                     if (gameScreenController.secilenKozTipi == tip1) {
-                                        if (adet == sayi99) {
+                                        if (adet == rastgeleAdet) {
                                             elNo1 = t;
                                         }
                                         adet++;
@@ -220,21 +220,21 @@ public class player2Control : MonoBehaviour
             eldeEnDusukKartAt (1);
         }
 
-        getEldekiKartTip (elNo);
+        getEldekiKartAdi (elNo);
         gameScreenController.yerdekiListKartList.Add (pOList [elNo]);
         gameScreenController.kartlar [(int)pOList [elNo]].GetComponent<SpriteRenderer> ().enabled = true;
-        if (buonmu == 1) {
+        if (oyuncuNo == 1) {
             gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (6, 2, 0);
             gameScreenController.p2eldekiList.RemoveAt (elNo);
         } else if (gameScreenController.oyunTipi == OyunTipi.dortOyun) {
-            if (buonmu == 2) {
+            if (oyuncuNo == 2) {
                 gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (-6, 2, 0);
                 gameScreenController.p3eldekiList.RemoveAt (elNo);
             }
-        } else if (buonmu == 2) {
+        } else if (oyuncuNo == 2) {
             gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (0, 6, 0);
             gameScreenController.p3eldekiList.RemoveAt (elNo);
-        } else if (buonmu == 3) {
+        } else if (oyuncuNo == 3) {
             if (gameScreenController.oyunTipi != OyunTipi.eslerOyun && gameScreenController.oyunTipi != OyunTipi.eslerOyun2)
                 gameScreenController.kartlar [(int)pOList [elNo]].transform.position = new Vector3 (-6, 2, 0);
             gameScreenController.p4eldekiList.RemoveAt (elNo);
@@ -254,7 +254,7 @@ public class player2Control : MonoBehaviour
 
     }
 
-    void getEldekiKartTip (int e)
+    void getEldekiKartAdi (int e)
     {
         kartBasS = gameScreenController.kartlar [(int)pOList [e]].name;
     }
@@ -296,18 +296,18 @@ public class player2Control : MonoBehaviour
 
         int s2 = 1000;
         int elNo = 0;
-        int vb = 0;
+        int buyukKartVar = 0;
         for (int i = 0; i < pOList.Count; i++) {
             string eldekiTip = gameScreenController.kartlar [(int)pOList [i]].name.Substring (0, 1);
             int eldekiKatsayi = int.Parse (gameScreenController.kartlar [(int)pOList [i]].name.Substring (1, (gameScreenController.kartlar [(int)pOList [i]].name.Length - 1)));
             if (s > 0 && eldekiKatsayi == 912 && gameScreenController.secilenKozTipi != eldekiTip || s > 0 && eldekiKatsayi == 913 && gameScreenController.secilenKozTipi != eldekiTip) {
-                vb = 1;
+                buyukKartVar = 1;
                 elNo = i;
-            } else if (eldekiKatsayi < s2 && kozAtabilir && vb == 0) {
+            } else if (eldekiKatsayi < s2 && kozAtabilir && buyukKartVar == 0) {
 
                 s2 = eldekiKatsayi;
                 elNo = i;
-            } else if (eldekiKatsayi < s2 && gameScreenController.secilenKozTipi != eldekiTip && vb == 0) {
+            } else if (eldekiKatsayi < s2 && gameScreenController.secilenKozTipi != eldekiTip && buyukKartVar == 0) {
 
                 s2 = eldekiKatsayi;
                 elNo = i;
