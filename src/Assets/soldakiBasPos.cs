@@ -14,8 +14,7 @@ public class soldakiBasPos : MonoBehaviour
 
     void Start ()
     {
-        int s =0;
-        if (Tip == Kacinci.vars && s ==0) {
+        if (Tip == Kacinci.vars) {
 
         } else if (Tip == Kacinci.arka) {
 
