@@ -101,8 +101,8 @@ public class Sahne
             once = simdi;
             if (ihaleGUI.ihaleSayisiScreenBool) Click(ihale == 0 ? Bul<GameGUI>().lm.GetWord("pas") : "" + ihale);
             else if (ihaleGUI.ihaleKozTipiScreenBool) Do("click " + Index("", "KaroSkin"));
-            else if (gsc.kartGommeBool && gsc.ihaleKazananSira == 0 && (int)gsc.oyunTipi == 2) Gom();
-            else if (gsc.p1Aktif && (int)gsc.oyunTipi == 2 && !gsc.GommeBitti && gsc.ihaleKazananSira == 0) host.Settle();
+            else if (gsc.kartGommeBool && gsc.ihaleKazananSira == 0 && gsc.oyunTipi == OyunTipi.dortOyun) Gom();
+            else if (gsc.p1Aktif && gsc.oyunTipi == OyunTipi.dortOyun && !gsc.GommeBitti && gsc.ihaleKazananSira == 0) host.Settle();
             else if (gsc.p1Aktif) Oyna(gsc.oyunSirasiKimde == 2 ? gsc.p3eldekiList : gsc.p1eldekiList);
             else host.Settle();
         }
